@@ -7,9 +7,7 @@ public class PuntosPantallaFinal : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        int valor;
-        valor = PlayerPrefs.GetInt("Points");
-        PointText.text = "Tus puntos son: " + valor;
+        PointText.text = "Tus puntos son: " + PlayerPrefs.GetInt("Points");
     }
 
     // Update is called once per frame
